@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class GameOver1 : MonoBehaviour { 
+	public static bool gameend = true;
+	public static bool notstop;
+
+	void  Start (){ 
+		gameend=true;
+		notstop=false;
+	}
+
+	void  Update () {
+
+
+	}	
+		
+	void  OnTriggerEnter ( Collider collider  ){
+		
+		// Entering a Finish zone faster than 20.16 ends the game.
+		if(collider.gameObject.tag=="Finish" && TrainMove.moveSpeed > 20.16f){
+		notstop=false;
+		gameend=false;
+		}	
+	}
+		
+	 void  OnGUI (){
+		
+		if(!gameend && !notstop){
+			// Shares the same one-second return to MainPage as GameOver.
+			GUI.Label(new Rect(Screen.width *0.4f, Screen.height *0.2f, Screen.width *0.6f, Screen.height *0.3f),"<size=60>Speed fast</size>");
+				StartCoroutine(gameOver()); 
+			}
+	}
+		
+	
+	 public IEnumerator gameOver(){
+			
+			if(!gameend && !notstop)
+				{
+				yield return new WaitForSeconds (1);
+				Application.LoadLevel("MainPage");	
+				
+	
+			}
+		}
+}
