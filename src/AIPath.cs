@@ -15,13 +15,14 @@ public class AIPath : MonoBehaviour
 
         // The result includes this object's own transform as well as its descendants.
         Transform[] _path=transform.GetComponentsInChildren<Transform>();
-        path=(Transform[])_path.Clone();
+        path=new Transform[_path.Length-1];
+        var  b=0;
         
         foreach (Transform node in _path)
         {
            if (node!=transform)
            {
-              path[path.Length-1]=node;
+              path[b++]=node;
            }
         }
 
