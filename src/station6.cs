@@ -31,8 +31,8 @@ public class station6 : MonoBehaviour {
 			GameOver.notstop = false;
 			Instantiate(joan2, new Vector3(-211.47f, 1.2f, 171.61f), Quaternion.Euler(0,0,0));
 			Instantiate(joan3, new Vector3(-214.04f, 1.2f, 171.61f), Quaternion.Euler(0,0,0));
-			Instantiate(joan2, new Vector3(-212.47f, 1.2f, 171.61f), Quaternion.Euler(0,0,0));
-			Instantiate(joan3, new Vector3(-215.04f, 1.2f, 171.61f), Quaternion.Euler(0,0,0));
+			Instantiate(joan, new Vector3(-212.47f, 1.2f, 171.61f), Quaternion.Euler(0,0,0));
+			Instantiate(joan1, new Vector3(-215.04f, 1.2f, 171.61f), Quaternion.Euler(0,0,0));
 		}
 		a=a+1;
     }

@@ -28,13 +28,11 @@ public class station7 : MonoBehaviour {
 			//joan
 			GameOver.gameend = true;
 			GameOver.notstop = false;
-			// Joan2 and joan3 are spawned twice or thrice each; the name-based destroys below
-			// remove one clone per name.
 			Instantiate(joan2, new Vector3(-107.4752f, 1.2f, 75.93271f), Quaternion.Euler(0,270,0));
 			Instantiate(joan3, new Vector3(-107.48f, 1.2f, 74.22f), Quaternion.Euler(0,270,0));
-			Instantiate(joan2, new Vector3(-107.4752f, 1.2f, 73f), Quaternion.Euler(0,270,0));
-			Instantiate(joan3, new Vector3(-107.48f, 1.2f, 77.22f), Quaternion.Euler(0,270,0));
-			Instantiate(joan3, new Vector3(-107.48f, 1.2f, 71.22f), Quaternion.Euler(0,270,0));
+			Instantiate(joan, new Vector3(-107.4752f, 1.2f, 73f), Quaternion.Euler(0,270,0));
+			Instantiate(joan1, new Vector3(-107.48f, 1.2f, 77.22f), Quaternion.Euler(0,270,0));
+			Instantiate(joan4, new Vector3(-107.48f, 1.2f, 71.22f), Quaternion.Euler(0,270,0));
 		}
 		a=a+1;
     }
