@@ -41,7 +41,7 @@ train.AddComponent<GameOver1>();
 Place("Coach", stations[0] - new Vector3(0, 0, 6), "Respawn", 2).AddComponent<DabbaMove>().train = train.transform;
 
 // Passenger prefabs, named as the stations' Find calls expect: "Joan", "Joan 1" ... "Joan 6".
-var passengers = Enumerable.Range(0, 7).Select(i => new GameObject(("Joan " + i).Replace(" 0", ""))).ToArray();
+var passengers = Enumerable.Range(0, 7).Select(i => new GameObject(i == 0 ? "Joan" : "Joan " + i)).ToArray();
 GameObject Zone(int number) => Place("Station " + number, stations[number - 1], "Finish", 15);
 foreach (MonoBehaviour station in new MonoBehaviour[] { Zone(1).AddComponent<station1>(), Zone(2).AddComponent<station2>(),
     Zone(3).AddComponent<station3>(), Zone(4).AddComponent<station4>(), Zone(5).AddComponent<station5>(),
