@@ -22,8 +22,7 @@ public class Speedlimit : MonoBehaviour {
 				limit=true;
 		}
 		 void  OnGUI () {
-			var   l1=true;
-			if(limit==l1)
+			if(limit)
 				GUI.Label(new Rect(Screen.width *0.4f, Screen.height *0.1f, Screen.width *0.6f, Screen.height *0.3f),"<size=25>Speed Limit : 50</size>");			
 		}
 }

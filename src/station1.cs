@@ -65,9 +65,8 @@ public class station1 : MonoBehaviour {
 
 	 void OnGUI(){
 
-		var  l1=true;
 	// The boarding button shows only while inside and while enemy is false.
-	if(coll==l1 && EnemyCollision.enemy==false){
+	if(coll && EnemyCollision.enemy==false){
 		if (GUI.Button(new Rect(Screen.width *0.45f,  Screen.height *0.45f , Screen.width *0.15f , Screen.height *0.15f), "Pessanger"))
 		{	
 			waypoint.SetActive(true);

@@ -65,10 +65,9 @@ public class station2 : MonoBehaviour {
 	}
 
 	 void OnGUI(){
-		var  l1=true;
 		// The boarding button appears while inside when enemy is false; pressing it shows the
 		// waypoint.
-		if(coll==l1 && EnemyCollision.enemy==false ){
+		if(coll && EnemyCollision.enemy==false ){
 		if (GUI.Button(new Rect(Screen.width *0.45f,  Screen.height *0.45f , Screen.width *0.15f , Screen.height *0.15f), "Pessanger"))
 			
 		{	

@@ -55,10 +55,9 @@ public class station6 : MonoBehaviour {
 	}
 
 	public void OnGUI (){
-		var m = true;
 		// Button shows only while something is inside the trigger and no enemy is flagged;
 		// pressing it sets the shared static pass.
-		if (coll == m && EnemyCollision.enemy == false && GUI.Button (new Rect (Screen.width * 0.45f, Screen.height * 0.45f, Screen.width * 0.15f, Screen.height * 0.15f), "Pessanger")) {
+		if (coll && EnemyCollision.enemy == false && GUI.Button (new Rect (Screen.width * 0.45f, Screen.height * 0.45f, Screen.width * 0.15f, Screen.height * 0.15f), "Pessanger")) {
 			waypoint.SetActive (true);
 			pass = true;
 		}

@@ -55,9 +55,8 @@ public class station7 : MonoBehaviour {
 	}
 
 	public void OnGUI (){
-		var m = true;
 		// Button requires coll and no enemy; pass is static, shared by every station7 instance.
-		if (coll == m && EnemyCollision.enemy == false && GUI.Button (new Rect (Screen.width * 0.45f, Screen.height * 0.45f, Screen.width * 0.15f, Screen.height * 0.15f), "Pessanger")) {
+		if (coll && EnemyCollision.enemy == false && GUI.Button (new Rect (Screen.width * 0.45f, Screen.height * 0.45f, Screen.width * 0.15f, Screen.height * 0.15f), "Pessanger")) {
 			waypoint.SetActive (true);
 			pass = true;
 		}

@@ -64,9 +64,8 @@ public class station8 : MonoBehaviour {
 	}
 
 	public void OnGUI (){
-		var m = true;
 		// Pressing shows the waypoint and sets the static pass, shared across station8 instances.
-		if (coll == m && EnemyCollision.enemy == false && GUI.Button (new Rect (Screen.width * 0.45f, Screen.height * 0.45f, Screen.width * 0.15f, Screen.height * 0.15f), "Pessanger")) {
+		if (coll && EnemyCollision.enemy == false && GUI.Button (new Rect (Screen.width * 0.45f, Screen.height * 0.45f, Screen.width * 0.15f, Screen.height * 0.15f), "Pessanger")) {
 			waypoint.SetActive (true);
 			pass = true;
 		}
