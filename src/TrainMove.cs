@@ -121,9 +121,6 @@ public class TrainMove : MonoBehaviour {
 		
 		public void btnUp()
 		{
-			if(moveSpeed < 25)
-				moveSpeed=moveSpeed;
-			
 			if(speedo<80)speedo=(int)s;
 		}
 		
@@ -152,9 +149,7 @@ public class TrainMove : MonoBehaviour {
 		public void btnUp1()
 		{
 		// When the brake is released below 12, the train stops fully.
-		if(moveSpeed>12)
-			moveSpeed=moveSpeed;
-			else if(moveSpeed<12)
+			if(moveSpeed<12)
 			{
 				audio1.SetActive(false);
 				moveSpeed=0;
