@@ -6,12 +6,12 @@ public class GameOver : MonoBehaviour {
 	/// <summary>
 	/// True while inside a Finish zone; leaving one sets it false.
 	/// </summary>
-	public static bool gameend = true;
-	public static bool notstop;
+	public static bool inStation = true;
+	public static bool stopped;
 
 	void  Start (){ 
-		gameend=true;
-		notstop=false;
+		inStation=true;
+		stopped=false;
 	}
 
 	void  Update () {
@@ -24,7 +24,7 @@ public class GameOver : MonoBehaviour {
 	/// </summary>
 	void  OnTriggerStay ( Collider collider  ){
 		 if (collider.gameObject.tag=="Finish" && TrainMove.moveSpeed==0)
-		notstop=true;
+		stopped=true;
 		
 	}
 
@@ -33,12 +33,12 @@ public class GameOver : MonoBehaviour {
 	void  OnTriggerEnter ( Collider collider  ){
 		
 		if(collider.gameObject.tag=="Finish")
-		gameend=true;
+		inStation=true;
 		
 	}
 	void  OnTriggerExit ( Collider collider  ){
 		if(collider.gameObject.tag=="Finish")
-		gameend=false;
+		inStation=false;
 		
 	}
 	
@@ -48,7 +48,7 @@ public class GameOver : MonoBehaviour {
 	 /// </summary>
 	 void  OnGUI (){
 		
-		if(!gameend && !notstop){
+		if(!inStation && !stopped){
 				GUI.Label(new Rect(Screen.width *0.4f, Screen.height *0.2f, Screen.width *0.6f, Screen.height *0.3f),"<size=60>Game Over</size>");
 				StartCoroutine(gameOver()); 
 			}
@@ -57,7 +57,7 @@ public class GameOver : MonoBehaviour {
 	
 	 public IEnumerator gameOver(){
 			
-			if(!gameend && !notstop)
+			if(!inStation && !stopped)
 			{	
 				// The one-second wait lets the message show before the main menu loads.
 				yield return new WaitForSeconds (1);

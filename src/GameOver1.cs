@@ -3,12 +3,12 @@ using System.Collections;
 
 [System.Serializable]
 public class GameOver1 : MonoBehaviour { 
-	public static bool gameend = true;
-	public static bool notstop;
+	public static bool slowEnough = true;
+	public static bool stopped;
 
 	void  Start (){ 
-		gameend=true;
-		notstop=false;
+		slowEnough=true;
+		stopped=false;
 	}
 
 	void  Update () {
@@ -20,14 +20,14 @@ public class GameOver1 : MonoBehaviour {
 		
 		// Entering a Finish zone faster than 20.16 ends the game.
 		if(collider.gameObject.tag=="Finish" && TrainMove.moveSpeed > 20.16f){
-		notstop=false;
-		gameend=false;
+		stopped=false;
+		slowEnough=false;
 		}	
 	}
 		
 	 void  OnGUI (){
 		
-		if(!gameend && !notstop){
+		if(!slowEnough && !stopped){
 			// Shares the same one-second return to MainPage as GameOver.
 			GUI.Label(new Rect(Screen.width *0.4f, Screen.height *0.2f, Screen.width *0.6f, Screen.height *0.3f),"<size=60>Speed fast</size>");
 				StartCoroutine(gameOver()); 
@@ -37,7 +37,7 @@ public class GameOver1 : MonoBehaviour {
 	
 	 public IEnumerator gameOver(){
 			
-			if(!gameend && !notstop)
+			if(!slowEnough && !stopped)
 				{
 				yield return new WaitForSeconds (1);
 				Application.LoadLevel("MainPage");	

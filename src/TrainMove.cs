@@ -33,7 +33,7 @@ public class TrainMove : MonoBehaviour {
 	   
 		// While game over is pending, speed decays by 2 per second down to 12 and then drops to 0;
 		// exactly 12 stays.
-		if(!GameOver.gameend && !GameOver.notstop){
+		if(!GameOver.inStation && !GameOver.stopped){
 			if(moveSpeed>12)
 				moveSpeed-=Time.deltaTime*2;
 			else if(moveSpeed<12)

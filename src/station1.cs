@@ -31,8 +31,8 @@ public class station1 : MonoBehaviour {
 			// Only the first entry spawns passengers and marks the train as at a station, which
 			// suppresses game over; a counts entries so later ones do nothing.
 			if(a==0){
-				GameOver.gameend=true;
-				GameOver.notstop=false;
+				GameOver.inStation=true;
+				GameOver.stopped=false;
 					Instantiate(joan2, new Vector3(115.8737f  , 1.25f ,75.70319f) ,Quaternion.Euler (0,0,0));
 					Instantiate(joan3, new Vector3(112.45f  , 1.2f ,75.7f) ,Quaternion.Euler (0,0,0));
 					Instantiate(joan, new Vector3(114  , 1.25f ,75.70319f) ,Quaternion.Euler (0,0,0));

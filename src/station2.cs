@@ -30,8 +30,8 @@ public class station2 : MonoBehaviour {
 	else{
 			coll=true;
 			if(a==0){
-				GameOver.gameend=true;
-				GameOver.notstop=false;
+				GameOver.inStation=true;
+				GameOver.stopped=false;
 				Instantiate(joan, new Vector3(-78.78f , 1.2f , 267.54f) ,Quaternion.Euler (0,0,0));
 				Instantiate(joan1, new Vector3(-81.19f , 1.2f , 267.54f) ,Quaternion.Euler (0,0,0));
 				Instantiate(joan2, new Vector3(-77.78f , 1.2f , 267.54f) ,Quaternion.Euler (0,0,0));

@@ -30,8 +30,8 @@ public static bool pass;
 	else{
 			coll=true;
 			if(a==0){
-				GameOver.gameend=true;
-				GameOver.notstop=false;
+				GameOver.inStation=true;
+				GameOver.stopped=false;
 				Instantiate(joan2, new Vector3(-182.31f , 1.2f , 267.03f) ,Quaternion.Euler (0,0,0));
 				Instantiate(joan3, new Vector3(-180.11f , 1.2f , 267.03f) ,Quaternion.Euler (0,0,0));
 				Instantiate(joan, new Vector3(-184.31f , 1.2f , 267.03f) ,Quaternion.Euler (0,0,0));

@@ -31,8 +31,8 @@ public static bool pass;
 	else{
 			coll=true;
 			if(a==0){
-				GameOver.gameend=true;
-				GameOver.notstop=false;
+				GameOver.inStation=true;
+				GameOver.stopped=false;
 				Instantiate(joan2, new Vector3(-362.467f , 1.2f , 180.363f) ,Quaternion.Euler (0,270,0));
 				Instantiate(joan3, new Vector3(-362.467f , 1.2f , 177.444f) ,Quaternion.Euler (0,270,0));
 				Instantiate(joan, new Vector3(-362.467f , 1.2f , 178.9f) ,Quaternion.Euler (0,270,0));

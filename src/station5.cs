@@ -31,8 +31,8 @@ public static bool pass;
 	else{
 			coll=true;
 			if(a==0){
-				GameOver.gameend=true;
-				GameOver.notstop=false;
+				GameOver.inStation=true;
+				GameOver.stopped=false;
 				Instantiate(joan, new Vector3(-263.55f , 1.2f , 107.07f) ,Quaternion.Euler (0,270,0));
 				Instantiate(joan1, new Vector3(-263.55f , 1.2f , 105.5f) ,Quaternion.Euler (0,270,0));
 				Instantiate(joan2, new Vector3(-263.55f , 1.2f , 108.5f) ,Quaternion.Euler (0,270,0));

@@ -27,8 +27,8 @@ public class station6 : MonoBehaviour {
 		coll = true;
 		if (a == 0){
 			//joan
-			GameOver.gameend = true;
-			GameOver.notstop = false;
+			GameOver.inStation = true;
+			GameOver.stopped = false;
 			Instantiate(joan2, new Vector3(-211.47f, 1.2f, 171.61f), Quaternion.Euler(0,0,0));
 			Instantiate(joan3, new Vector3(-214.04f, 1.2f, 171.61f), Quaternion.Euler(0,0,0));
 			Instantiate(joan, new Vector3(-212.47f, 1.2f, 171.61f), Quaternion.Euler(0,0,0));

@@ -26,8 +26,8 @@ public class station7 : MonoBehaviour {
 		coll = true;
 		if (a == 0){
 			//joan
-			GameOver.gameend = true;
-			GameOver.notstop = false;
+			GameOver.inStation = true;
+			GameOver.stopped = false;
 			Instantiate(joan2, new Vector3(-107.4752f, 1.2f, 75.93271f), Quaternion.Euler(0,270,0));
 			Instantiate(joan3, new Vector3(-107.48f, 1.2f, 74.22f), Quaternion.Euler(0,270,0));
 			Instantiate(joan, new Vector3(-107.4752f, 1.2f, 73f), Quaternion.Euler(0,270,0));

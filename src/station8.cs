@@ -29,8 +29,8 @@ public class station8 : MonoBehaviour {
 		// along the platform.
 		if (a == 0){
 			//joan
-			GameOver.gameend = true;
-			GameOver.notstop = false;
+			GameOver.inStation = true;
+			GameOver.stopped = false;
 			// Each prefab is spawned once, so each name-based destroy below has exactly one clone
 			// to find.
 			Instantiate(joan, new Vector3(-106.85f, 1.2f, 11.73f), Quaternion.Euler(0,270,0));

@@ -188,11 +188,11 @@ public class JobTests
         Assert.Empty(Clones());
         Assert.DoesNotContain("[Pessanger]", Engine.screen);
 
-        GameOver.gameend = false;
+        GameOver.inStation = false;
         EnemyCollision.enemy = true;
         train.transform.position = new Vector3(0, 0, 3);
         Run(3);
-        Assert.True(GameOver.gameend);
+        Assert.True(GameOver.inStation);
         Assert.Equal(passengers.Select(n => n + "(Clone)").OrderBy(n => n), Clones().OrderBy(n => n));
         Assert.DoesNotContain("[Pessanger]", Engine.screen);
 
